@@ -1,0 +1,17 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Game_GetTherWeaper : MonoBehaviour {
+    [SerializeField]
+    private WeaponBehavior[] WeaponBehaviourList;
+
+    public static WeaponBehavior onthisWeapon;
+
+    private IEnumerator Start () {
+        yield return new WaitForSeconds(1);
+        foreach(WeaponBehavior weapon in WeaponBehaviourList)
+            if(weapon.gameObject.activeSelf)
+                onthisWeapon=weapon;
+    }
+}
