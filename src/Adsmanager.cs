@@ -84,6 +84,7 @@ public class Adsmanager : MonoBehaviour {
         if ( type == string.Empty ) {
             type = adType;
         }
+        FindObjectOfType<BadManager_Game> ().ShowVideoAdRetrunGet ( type );
     }
 
 

@@ -36,10 +36,21 @@ public class LevelPageOther : MonoBehaviour {
 
         }
     }
+    public void LoadLevel ( string scene ) {
+        Asy = SceneManager.LoadSceneAsync ( scene );
+        Asy.allowSceneActivation = false;
+        BadManager_Level.async = Asy;
+        WeaponHint.SetActive ( true );
+        UpdateWeaponHint ();
+    }
     public void payWeapon ( string name ) {
         weaponName = name;
         PlayerPrefs.SetString ( "QLWQ" , weaponName );
         ExternalAndroidController.Inter.OBLB ( "WeaponLevel" );
+    }
+    public void payLevel ( int level ) {
+        PlayerPrefs.SetInt ( "UnlockLevelNumber" , level );
+        ExternalAndroidController.Inter.OBLB ( "UnlockLevel" );
     }
     public void CallPay () {
         switch ( weaponName ) {

@@ -2,15 +2,14 @@
 using UnityEngine;
 
 public class ExternalAndroidController {
-    public static ExternalAndroidController Inter = new ExternalAndroidController ();
+    public static ExternalAndroidController Inter = new ();
     public string call , arg;
 
-    void Ask ( string name , string value ) {
-        call = name;
-        arg = value;
+    void Ask ( string name , string value = null ) {
+        ( call , arg ) = ( name , value );
         Debug.Log ( "Android SDK asked: " + name + " " + value );
     }
-    public void ObAd () => Ask ( "ObAd" , null );
+    public void ObAd () => Ask ( "ObAd" );
     public void ObAd ( string type ) => Ask ( "ObAd" , type );
     public void OBQR ( string value ) => Ask ( "OBQR" , value );
     public void OBLB ( string value ) => Ask ( "OBLB" , value );

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: a plain scene of objects and a frame loop that the host runs; no renderer.
+// Stand-in for the Unity engine: objects and a frame loop that the host runs; no renderer.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,8 +13,11 @@ public class Object {
     internal virtual bool alive => ! destroyed;
     public static implicit operator bool ( Object o ) => o != null && o.alive;
     public static GameObject Instantiate ( GameObject original ) => original.Clone ( null );
-    public static void Destroy ( Object o ) => o.Remove ();
-    internal virtual void Remove () => destroyed = true;
+    public static void Destroy ( Object o ) {
+        o.destroyed = true;
+        if ( o is Component c ) c.gameObject.comps.Remove ( c );
+        else GameObject.roots.Remove ( ( GameObject ) o );
+    }
     public static T FindObjectOfType<T> () where T : Object => GameObject.Live.SelectMany ( g => g.comps ).OfType<T> ().FirstOrDefault ();
     internal static MethodInfo Method ( object o , string m ) => o.GetType ().GetMethod ( m , Any );
     internal static object Call ( object o , string m , params object[] a ) => Method ( o , m )?.Invoke ( o , BindingFlags.DoNotWrapExceptions , null , a , null );
@@ -50,14 +53,12 @@ public class GameObject : Object {
         foreach ( var t in transform.children.ToList () ) t.gameObject.Clone ( g.transform );
         return g;
     }
-    internal override void Remove () { destroyed = true; roots.Remove ( this ); transform.parent?.children.Remove ( transform ); }
 }
 
 public class Component : Object {
     public GameObject gameObject { get; internal set; }
     public Transform transform => gameObject.transform;
     internal override bool alive => ! destroyed && gameObject.alive;
-    internal override void Remove () { destroyed = true; gameObject.comps.Remove ( this ); }
     internal Component Copy ( GameObject g ) {
         var c = ( Component ) MemberwiseClone ();
         c.gameObject = g;
