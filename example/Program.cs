@@ -13,7 +13,7 @@ void Step ( string tap , Action act , Component reply = null ) {
     Engine.Run ( 0.1f );
     var gun = Game_GetTherWeaper.onthisWeapon;
     Console.WriteLine ( $"> {tap}: coins {Prefs.Instance.CurrentCash}, weapon {Prefs.Instance.SelectedWeapon}, {gun?.gameObject.name} ammo {gun?.Ammo}, "
-        + $"HP {GameObject.FindObjectOfType<FPSPlayer> ()?.HitPoints}, shown: {string.Join ( " " , shown.Where ( n => GameObject.Find ( n ) ) )}" );
+        + $"HP {GameObject.FindObjectOfType<FPSPlayer> ()?.HitPoints}, time scale {Time.timeScale}, shown: {string.Join ( " " , shown.Where ( n => GameObject.Find ( n ) ) )}" );
     if ( LevelPageOther.Asy is { allowSceneActivation: true } a && a != loaded ) {
         loaded = a;
         Engine.Clear ();
@@ -64,13 +64,7 @@ Step ( "dead: HP 0, game over, paused, weapon hidden" , () => {
 } );
 Step ( "revive video" , () => bm.ShowVideo ( "GamePage_Resurgence" ) , bm );
 var panel = GameObject.FindObjectOfType<MouseDrag> ();
-panel.OnBeginDrag ( null );
-for ( int i = 0; i < 4; i++ ) {
-    Input.mousePosition = new Vector3 { x = 10 * i , y = 5 * i };
-    Engine.Frame ();
-    panel.OnDrag ( null );
-}
-panel.OnEndDrag ( null );
+Scenes.Drag ( panel );
 Console.WriteLine ( $"> panel dragged, mouse (0, 0) to (30, 15): panel at ({panel.transform.position.x}, {panel.transform.position.y})" );
 var button = GameObject.Find ( "Button" );
 for ( int i = 0; i < 20; i++ ) {

@@ -47,4 +47,15 @@ public static class Scenes {
         Make ( "Panel" ).AddComponent<MouseDrag> ();
         Make ( "Log" ).AddComponent<LogManager> ();
     }
+
+    // The event system's part: a drag from (0, 0) to (30, 15).
+    public static void Drag ( MouseDrag panel ) {
+        panel.OnBeginDrag ( null );
+        for ( int i = 0; i < 4; i++ ) {
+            Input.mousePosition = new Vector3 { x = 10 * i , y = 5 * i };
+            Engine.Frame ();
+            panel.OnDrag ( null );
+        }
+        panel.OnEndDrag ( null );
+    }
 }

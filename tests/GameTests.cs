@@ -129,12 +129,7 @@ public class GameTests {
     [Fact] public void DraggedPanelFollowsTheMouse () {
         Game ( 0 );
         var panel = GameObject.FindObjectOfType<MouseDrag> ();
-        panel.OnBeginDrag ( null );
-        for ( int i = 0; i < 4; i++ ) {
-            Input.mousePosition = new Vector3 { x = 10 * i , y = 5 * i };
-            Engine.Frame ();
-            panel.OnDrag ( null );
-        }
+        Scenes.Drag ( panel );
         Assert.True ( panel.transform.position.x == 30 && panel.transform.position.y == 15 );
     }
     [Fact] public void ButtonPulsesAndRestartsWhenReEnabled () {
