@@ -8,7 +8,7 @@ public class BadManager_Game : MonoBehaviour {
     }
     // Start is called before the first frame update
     void Start () {
-        if ( ! ( bool ) Adsmanager.Instance ) {
+        if ( ! Adsmanager.Instance ) {
             //仅仅实例化1个 AdsCanvas
             GameObject prefab = Resources.Load<GameObject> ( "AdsCanvas" );
             Instantiate ( prefab );
