@@ -11,7 +11,7 @@ void Step ( string tap , Action act , Component reply = null ) {
     act ();
     reply?.gameObject.SendMessage ( "ShowVideoAdRetrunGet" , reply is Adsmanager ? "" : ExternalAndroidController.Inter.arg );
     Engine.Run ( 0.1f );
-    var gun = Game_GetTherWeaper.onthisWeapon;
+    var gun = Game_GetTherWeaper.currentWeapon;
     Console.WriteLine ( $"> {tap}: coins {Prefs.Instance.CurrentCash}, weapon {Prefs.Instance.SelectedWeapon}, {gun?.gameObject.name} ammo {gun?.Ammo}, "
         + $"HP {GameObject.FindObjectOfType<FPSPlayer> ()?.HitPoints}, time scale {Time.timeScale}, shown: {string.Join ( " " , shown.Where ( n => GameObject.Find ( n ) ) )}" );
     if ( LevelPageOther.Asy is { allowSceneActivation: true } a && a != loaded ) {
@@ -60,7 +60,7 @@ Step ( "dead: HP 0, game over, paused, weapon hidden" , () => {
     GameObject.FindObjectOfType<FPSPlayer> ().HitPoints = 0;
     Time.timeScale = 0;
     Scenes.GameOver.SetActive ( true );
-    Game_GetTherWeaper.onthisWeapon.gameObject.SetActive ( false );
+    Game_GetTherWeaper.currentWeapon.gameObject.SetActive ( false );
 } );
 Step ( "revive video" , () => bm.ShowVideo ( "GamePage_Resurgence" ) , bm );
 var panel = GameObject.FindObjectOfType<MouseDrag> ();

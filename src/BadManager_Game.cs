@@ -40,7 +40,7 @@ public class BadManager_Game : MonoBehaviour {
         switch ( type ) {
             //玩家通过观看视频免费获取20发子弹
             case "GamePage_FreeBullte":
-                Game_GetTherWeaper.onthisWeapon.AddButtle ( 20 );
+                Game_GetTherWeaper.currentWeapon.AddButtle ( 20 );
                 GameObject.Find ( "ButtonPad" ).SendMessage ( "ShowAddBulletLogo" , false );
                 GameObject.Find ( "GameController" ).SendMessage ( "ReloadGame" );
                 Adsmanager.Instance.ShowPage ( "FreeBullte" , false );
@@ -50,7 +50,7 @@ public class BadManager_Game : MonoBehaviour {
                 GameObject.Find ( "FPS Player" ).GetComponent<FPSPlayer> ().Resurgence ();
                 GameObject.Find ( "GameController" ).SendMessage ( "ReloadGame" );
                 GameObject.Find ( "GameOver" ).SetActive ( false );
-                Game_GetTherWeaper.onthisWeapon.gameObject.SetActive ( true );
+                Game_GetTherWeaper.currentWeapon.gameObject.SetActive ( true );
                 break;
             case "GamePage_DoubleGet": //玩家死亡后获得双倍金币奖励
                 Prefs.Instance.CurrentCash += GameObject.Find ( "GameController" ).GetComponent<GameController> ().winReward;

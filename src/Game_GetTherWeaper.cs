@@ -6,12 +6,12 @@ public class Game_GetTherWeaper : MonoBehaviour {
     [SerializeField]
     private WeaponBehavior[] WeaponBehaviourList;
 
-    public static WeaponBehavior onthisWeapon;
+    public static WeaponBehavior currentWeapon;
 
     private IEnumerator Start () {
         yield return new WaitForSeconds(1);
         foreach(WeaponBehavior weapon in WeaponBehaviourList)
             if(weapon.gameObject.activeSelf)
-                onthisWeapon=weapon;
+                currentWeapon=weapon;
     }
 }

@@ -15,7 +15,7 @@ public class LogManager : MonoBehaviour {
 
     private void OnGUI() {
         if(time<3)return;
-        GUI.Label(new Rect(100, 100, 200, 80), Game_GetTherWeaper.onthisWeapon.BulletsLeft.ToString(),Label);
-        GUI.Label(new Rect(100, 200, 200, 80), Game_GetTherWeaper.onthisWeapon.Ammo.ToString(),Label);
+        GUI.Label(new Rect(100, 100, 200, 80), Game_GetTherWeaper.currentWeapon.BulletsLeft.ToString(),Label);
+        GUI.Label(new Rect(100, 200, 200, 80), Game_GetTherWeaper.currentWeapon.Ammo.ToString(),Label);
     }
 }

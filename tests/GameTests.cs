@@ -8,7 +8,7 @@ public class GameTests {
     string Asked => sdk.call + " " + sdk.arg;
     BadManager_Level Bad => GameObject.FindObjectOfType<BadManager_Level> ();
     Adsmanager Ads => Adsmanager.Instance;
-    WeaponBehavior Gun => Game_GetTherWeaper.onthisWeapon;
+    WeaponBehavior Gun => Game_GetTherWeaper.currentWeapon;
     int Cash => Prefs.Instance.CurrentCash;
     bool Let => LevelPageOther.Asy.allowSceneActivation;
     bool Shown ( string name ) => GameObject.Find ( name );
@@ -17,7 +17,7 @@ public class GameTests {
     public GameTests () {
         Engine.Clear ();
         PlayerPrefs.DeleteAll ();
-        Game_GetTherWeaper.onthisWeapon = null;
+        Game_GetTherWeaper.currentWeapon = null;
         Time.timeScale = 0;
     }
     BadManager_Game Game ( float seconds = 1.1f ) {
