@@ -6,8 +6,8 @@ public class MouseDrag : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
 
     private bool _isDrag;
     private bool _isMouseDown;
-    private Vector3 pos;
-    private Vector3 office;
+    private Vector3 offset;
+    private Vector3 lastMousePosition;
 
     public void OnBeginDrag ( PointerEventData eventData ) {
         StartCoroutine ( "PosUpdate" );
@@ -24,10 +24,10 @@ public class MouseDrag : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
                 //这个鼠标按下的问题是为了不让偏移到 某个 物体中心坐标
                 if ( _isMouseDown ) {
                     //误差
-                    pos = office - Input.mousePosition;
+                    offset = lastMousePosition - Input.mousePosition;
                 }
 
-                office = Input.mousePosition;
+                lastMousePosition = Input.mousePosition;
             }
 
             yield return null;
@@ -42,7 +42,7 @@ public class MouseDrag : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
 
     public void OnDrag ( PointerEventData eventData ) {
         //减去误差
-        transform.position -= pos;
+        transform.position -= offset;
     }
 
     public void OnEndDrag ( PointerEventData eventData ) {
