@@ -12,16 +12,16 @@ public class WithButtonScale : MonoBehaviour {
         Da ();
     }
     private void Da () {
-        StartCoroutine ( BianDa () );
+        StartCoroutine ( ScaleDown () );
     }
-    IEnumerator BianDa () {
+    IEnumerator ScaleDown () {
         yield return new WaitForSeconds ( loadtime );
         iTween.ScaleTo ( gameObject , iTween.Hash ( "x" , 0.8f , "y" , 0.8f , "looptype" , iTween.LoopType.none , "speed" , speed , "EaseType" , "linear" , "oncomplete" , "Xiao" , "onupdatetarget" , this.gameObject ) );
     }
     private void Xiao () {
-        StartCoroutine ( BianXiao () );
+        StartCoroutine ( ScaleUp () );
     }
-    IEnumerator BianXiao () {
+    IEnumerator ScaleUp () {
         yield return null;
         iTween.ScaleTo ( gameObject , iTween.Hash ( "x" , 1f , "y" , 1f , "looptype" , iTween.LoopType.none , "speed" , speed , "EaseType" , "linear" , "oncomplete" , "Da" , "onupdatetarget" , this.gameObject ) );
     }
